@@ -1,0 +1,23 @@
+using Rendario.Applications.SAL.Infrastructure;
+using Rendario.Common.Quantities;
+
+namespace Rendario.Applications.SAL.Beams
+{
+
+    internal class ElectronBeamSourceTotalHVCurrent : ObjectModelParameterFloat<Current>, IElectronBeamSourceTotalHVCurrent
+    {
+        /// <summary>
+        /// A read-only current. The interface event forwards to the base event.
+        /// </summary>
+        public ElectronBeamSourceTotalHVCurrent(ISessionInformation sessionInfo, string objectName)
+            : base(sessionInfo, objectName)
+        {
+        }
+
+        event System.EventHandler<Rendario.EventArgs<Current>> IActualValue<Current>.ActualValueChanged
+        {
+            add { base.ActualValueChanged += value; }
+            remove { base.ActualValueChanged -= value; }
+        }
+    }
+}

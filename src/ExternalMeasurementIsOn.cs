@@ -1,0 +1,39 @@
+using System;
+using Rendario.Applications.SAL.Infrastructure;
+
+namespace Rendario.Applications.SAL.Beams
+{
+    /// <summary>
+    /// Public specimen-current option that switches external measurement. The event forwarding has
+    /// the same shape as the internal items.
+    /// </summary>
+    public class ExternalMeasurementIsOn : ObjectModelControlItemBoolean, SpecimenCurrent.IExternalMeasurementIsOn 
+    {
+        public ExternalMeasurementIsOn(ISessionInformation sessionInfo, string objectName) : base(sessionInfo, objectName)
+        {
+        }
+
+        #region ITargetValue<bool> Members
+
+        /// <summary>
+        /// Adding or removing through the interface changes the base event's subscriber list.
+        /// </summary>
+        event EventHandler<Rendario.EventArgs<bool>> Applications.SAL.ITargetValue<bool>.TargetValueChanged
+        {
+            add { base.TargetValueChanged += value; }
+            remove { base.TargetValueChanged -= value; }
+        }
+
+        #endregion
+
+        #region IControllable Members
+
+        event EventHandler<Rendario.EventArgs<bool>> Applications.SAL.IControllable.ControllableChanged
+        {
+            add { base.ControllableChanged += value; }
+            remove { base.ControllableChanged -= value; }
+        }
+
+        #endregion
+    }
+}
