@@ -1,0 +1,8 @@
+namespace Rendario.Common.Types
+{
+    public enum ElectronBeamLensMode
+    {
+        Focus,
+        LowMag
+    }
+}
