@@ -1,0 +1,12 @@
+namespace Rendario.Applications.SAL
+{
+    public enum IonSourceState
+    {
+        OperatingTemperature
+    }
+
+    public enum ActionState
+    {
+        failed
+    }
+}
