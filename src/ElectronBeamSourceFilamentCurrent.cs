@@ -1,5 +1,5 @@
 using Rendario.Applications.SAL.Infrastructure;
-using Common = Rendario.Common.Quantities;
+using Rendario.Common.Quantities;
 
 //-----------------------------------------------------------------------------------------------------------------------
 
@@ -7,11 +7,10 @@ namespace Rendario.Applications.SAL.Beams
 {
     //-----------------------------------------------------------------------------------------------------------------------
 
-    internal class ElectronBeamSourceFilamentCurrent : ObjectModelParameterFloat<Common.Current>, IElectronBeamSourceFilamentCurrent
+    internal class ElectronBeamSourceFilamentCurrent : ObjectModelParameterFloat<Current>, IElectronBeamSourceFilamentCurrent
     {
         /// <summary>
-        /// A read-only current. The alias "Common" here means the quantities namespace, not
-        /// Rendario.Common.
+        /// A read-only current.
         /// </summary>
         public ElectronBeamSourceFilamentCurrent(ISessionInformation sessionInfo, string objectName)
             : base(sessionInfo, objectName)
@@ -22,7 +21,7 @@ namespace Rendario.Applications.SAL.Beams
         /// Subscribing through the interface attaches the handler to the base event, so both routes
         /// share one list.
         /// </summary>
-        event System.EventHandler<Rendario.EventArgs<Common.Current>> IActualValue<Common.Current>.ActualValueChanged
+        event System.EventHandler<Rendario.EventArgs<Current>> IActualValue<Current>.ActualValueChanged
         {
             add { base.ActualValueChanged += value; }
             remove { base.ActualValueChanged -= value; }
