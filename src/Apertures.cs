@@ -79,9 +79,9 @@ namespace Rendario.Applications.SAL.Beams
       }
 
       /// <summary>
-      /// Returns 1 whatever SelectedIndex holds.
+      /// Returns the selected index, as SelectedIndex does.
       /// </summary>
-      public int CurrentSelectedApertureIndex { get { return 1; } }
+      public int CurrentSelectedApertureIndex { get { return selectedApertureIndex; } }
       /// <summary>
       /// Picks the available aperture whose expected current from the beam is closest to the
       /// requested one; returns -1 when none is available. Zero or negative currents throw.

@@ -22,14 +22,12 @@ namespace Rendario.Applications.SAL.Beams
 
         public Point Position
         {
-            get { return default(Point); }
-            set { }
+            get; set;
         }
 
         public Point CorrectedPosition
         {
-            get { return default(Point); }
-            set { }
+            get; set;
         }
     }
 }

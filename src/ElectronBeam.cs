@@ -83,7 +83,7 @@ namespace Rendario.Applications.SAL.Beams
             {
                 // Any failure is wrapped, passed to the "SalInterfaceExceptionPolicy" handler, and
                 // then always rethrown as the wrapped exception.
-                salException = new SALBeamsException("Cannot get ion beam currents", e);
+                salException = new SALBeamsException("Cannot get electron beam currents", e);
                 ExceptionPolicy.HandleException(salException, "SalInterfaceExceptionPolicy");
                 throw salException;
             }

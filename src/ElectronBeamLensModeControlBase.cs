@@ -40,20 +40,21 @@ namespace Rendario.Applications.SAL.Beams
             }
         }
 
+        private ElectronBeamLensMode lensMode = ElectronBeamLensMode.Focus;
+
         /// <summary>
         /// Get or set a beam lens mode
         /// </summary>
         public ElectronBeamLensMode LensMode
         {
-            // Always reports Focus; the setter below discards what it is given, so a value written
-            // is never read back.
+            // Focus until another mode is set.
             get
             {
-                return ElectronBeamLensMode.Focus;
+                return lensMode;
             }
             set
             {
-                
+                lensMode = value;
             }
         }
 

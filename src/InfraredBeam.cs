@@ -60,6 +60,11 @@ namespace Rendario.Applications.SAL.Beams
 
         private IBeamScanning beamScanning;
 
+        private IBrightField brightField;
+        private IBrightFieldIsOn brightFieldIsOn;
+        private IDarkField darkField;
+        private IDarkFieldIsOn darkFieldIsOn;
+
         #endregion
 
         #region Public Functions
@@ -108,13 +113,13 @@ namespace Rendario.Applications.SAL.Beams
         {
             get
             {
-                // Each read builds a fresh control limited to 0 to 100 with a default of 0, so
-                // nothing set on one instance carries over to the next read.
+                // The first read builds the control, limited to 0 to 100 with a default of 0;
+                // later reads return that one, so what is set on it is kept.
                 double minVal = 0;  // Minimum value
                 double maxVal = 100; // Maximum value
                 var logicalLimits = new Limits<double>(minVal, maxVal);
                 double dVal = 0;    // Default value
-                return new BrightField(sessionInfo, "BrightField", dVal, logicalLimits);
+                return brightField ?? (brightField = new BrightField(sessionInfo, "BrightField", dVal, logicalLimits));
             }
         }
 
@@ -125,8 +130,8 @@ namespace Rendario.Applications.SAL.Beams
         {
             get
             {
-                // A new object is made on every read, so two reads never return the same instance.
-                return new BrightFieldIsOn(sessionInfo, brightFieldIsOnObjectModelName);
+                // Built on the first read; every read returns the same instance.
+                return brightFieldIsOn ?? (brightFieldIsOn = new BrightFieldIsOn(sessionInfo, brightFieldIsOnObjectModelName));
             }
         }
 
@@ -137,7 +142,7 @@ namespace Rendario.Applications.SAL.Beams
         {
             get
             {
-                return new DarkFieldIsOn(sessionInfo, darkFieldIsOnObjectModelName);
+                return darkFieldIsOn ?? (darkFieldIsOn = new DarkFieldIsOn(sessionInfo, darkFieldIsOnObjectModelName));
             }
         }
 
@@ -154,7 +159,7 @@ namespace Rendario.Applications.SAL.Beams
                 double dVal = 0;    // Default value
                 // Unlike BrightField, which uses the literal "BrightField", this one uses the
                 // "DarkFieldValue" name constant.
-                return new DarkField(sessionInfo, darkFieldValueObjectModelName, dVal, logicalLimits);
+                return darkField ?? (darkField = new DarkField(sessionInfo, darkFieldValueObjectModelName, dVal, logicalLimits));
             }
         }
 
