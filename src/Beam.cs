@@ -62,7 +62,7 @@ namespace Rendario.Applications.SAL.Beams
       private readonly IBeamShift beamShift = null;
       private readonly IHalfOpeningAngle halfOpeningAngle = null;
       private readonly IBeamDiameter beamDiameter=null;
-      private IStigmator stigmator=null;
+      protected IStigmator stigmator=null;
 
       //BeamScanning is now public member
       public IBeamScanning Scanning

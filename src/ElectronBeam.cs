@@ -177,8 +177,6 @@ namespace Rendario.Applications.SAL.Beams
         private readonly IMuiStigmator muiStigmator;
 
 
-        private IElectronBeamStigmator stigmator;
-
         /// <summary>
         /// Looks up the aperture current at the current high-voltage target. It falls back to the
         /// fixed default when the voltage has no entry or the index is past the end. For example,

@@ -117,7 +117,7 @@ namespace Rendario.Applications.SAL
     {
     }
 
-    public interface IElectronBeamStigmator : ITargetValue<Point<Voltage>>, ILogicalLimits<Point<Voltage>>, IControllable, IMemoryTable
+    public interface IElectronBeamStigmator : IStigmator, IMemoryTable
     {
     }
 

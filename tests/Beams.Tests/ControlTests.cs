@@ -33,6 +33,20 @@ namespace Rendario.Applications.SAL.Beams.Tests
         }
 
         [Fact]
+        public void ElectronStigmatorIsAMemoryTableThatClearsToZero()
+        {
+            IStigmator stigmator = this.beams.ElectronBeam.Stigmator;
+            var table = Assert.IsAssignableFrom<IMemoryTable>(stigmator);
+            var value = new Point<Voltage>(new Voltage(2E-06), new Voltage(-3E-06));
+            ((IWritableTargetValue<Point<Voltage>>)stigmator).TargetValue = value;
+            Assert.Equal(value, stigmator.TargetValue);
+
+            table.Clear();
+
+            Assert.Equal(new Point<Voltage>(new Voltage(0), new Voltage(0)), stigmator.TargetValue);
+        }
+
+        [Fact]
         public void SpotIsAvailableOnTheElectronBeamOnly()
         {
             Assert.True(this.beams.ElectronBeam.BeamSpot.IsAvailable);
