@@ -31,8 +31,8 @@ namespace Rendario.Applications.SAL.Beams
         public HighVoltage(ISessionInformation sessionInfo, string objectModelObjectName, BeamType beamType)
             : base(sessionInfo, objectModelObjectName, new Voltage(30000), new Limits<Voltage>(new Voltage(0), new Voltage(30000)))
         {
-            // Only Electron and Ion set a target; any other beam type keeps the default of the
-            // auto-property below, which is not the 30000 V passed to the base.
+            // Only Electron and Ion set a target; any other beam type keeps the 30000 V passed to
+            // the base.
             switch (beamType)
             {
                 case BeamType.Electron:
@@ -103,7 +103,7 @@ namespace Rendario.Applications.SAL.Beams
         /// </summary>
         [TagAttribute("SalInterfaceMethod")]
         public override Voltage TargetValue
-        { get; set; }
+        { get { return base.TargetValue; } set { base.TargetValue = value; } }
 
         /// <summary>
         /// Each explicit interface event forwards to the matching base event, so subscribers

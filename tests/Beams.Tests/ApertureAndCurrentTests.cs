@@ -103,7 +103,12 @@ namespace Rendario.Applications.SAL.Beams.Tests
             ion.SetBeamCurrentAndHighVoltage(new Current(3E-10), new Voltage(16000));
 
             Assert.Equal(16000.0, ion.HighVoltage.TargetValue);
+            Assert.Equal(16000.0, ion.HighVoltage.ActualValue);
             Assert.Equal(3E-10, ion.BeamCurrent.TargetValue);
+
+            // Above the 30 kV limit the high voltage is refused and stays as it was.
+            Assert.Throws<ArgumentOutOfRangeException>(() => ion.SetBeamCurrentAndHighVoltage(new Current(3E-10), new Voltage(40000)));
+            Assert.Equal(16000.0, ion.HighVoltage.TargetValue);
         }
 
         [Fact]
