@@ -26,11 +26,14 @@ namespace Rendario.Applications.SAL.Infrastructure
 
         public Dictionary<double, List<double>> IonBeamCurrents { get; private set; }
 
-        public List<ScanResolution> ElectronBeamResolutions { get; private set; }
+        /// <summary>
+        /// The resolution and mode lists are read-only: the beams hand them out as they are.
+        /// </summary>
+        public IList<ScanResolution> ElectronBeamResolutions { get; private set; }
 
-        public List<ScanResolution> IonBeamResolutions { get; private set; }
+        public IList<ScanResolution> IonBeamResolutions { get; private set; }
 
-        public List<BeamModeDescriptor> ElectronBeamModes { get; private set; }
+        public IList<BeamModeDescriptor> ElectronBeamModes { get; private set; }
 
         public bool HasElectronBeamDeceleration { get; private set; }
 
@@ -53,7 +56,7 @@ namespace Rendario.Applications.SAL.Infrastructure
                     IonBeamCurrents = GetCurrents(ion),
                     ElectronBeamResolutions = GetResolutions(electron),
                     IonBeamResolutions = GetResolutions(ion),
-                    ElectronBeamModes = electron.Elements("Mode").Select(mode => new BeamModeDescriptor(mode.Value.Trim())).ToList(),
+                    ElectronBeamModes = electron.Elements("Mode").Select(mode => new BeamModeDescriptor(mode.Value.Trim())).ToList().AsReadOnly(),
                     HasElectronBeamDeceleration = (bool)electron.Attribute("deceleration")
                 };
                 foreach (XElement settings in root.Elements("BeamSettings"))
@@ -110,12 +113,13 @@ namespace Rendario.Applications.SAL.Infrastructure
         /// <summary>
         /// Resolutions are written as width x height, e.g. "1024x884".
         /// </summary>
-        private static List<ScanResolution> GetResolutions(XElement beam)
+        private static IList<ScanResolution> GetResolutions(XElement beam)
         {
             return GetWords(GetElement(beam, "Resolutions"))
                 .Select(word => word.Split('x'))
                 .Select(size => new ScanResolution(int.Parse(size[0], CultureInfo.InvariantCulture), int.Parse(size[1], CultureInfo.InvariantCulture)))
-                .ToList();
+                .ToList()
+                .AsReadOnly();
         }
     }
 

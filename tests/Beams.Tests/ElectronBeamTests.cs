@@ -50,6 +50,8 @@ namespace Rendario.Applications.SAL.Beams.Tests
             // Modes are told apart by reference, not by name.
             Assert.Throws<NotSupportedException>(() => modes.CurrentMode = new BeamModeDescriptor("Analytic"));
             Assert.Same(current, modes.CurrentMode);
+            // The configured list is shared, so it cannot be changed through a beam.
+            Assert.Throws<NotSupportedException>(() => modes.AvailableModes.Clear());
         }
 
         [Fact]

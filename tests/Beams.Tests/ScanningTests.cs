@@ -40,6 +40,10 @@ namespace Rendario.Applications.SAL.Beams.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => scanning.ReducedAreaScanSettings.Resolution = new ScanResolution(4096, 3536));
             Assert.Equal(new ScanResolution(512, 442), scanning.Resolution);
             Assert.Equal(new ScanResolution(512, 442), scanning.ReducedAreaScanSettings.Resolution);
+
+            // The offered list is the configuration's own, so it cannot be changed through a beam.
+            Assert.Throws<NotSupportedException>(() => scanning.Resolutions.Remove(new ScanResolution(512, 442)));
+            Assert.True(scanning.ReducedAreaScanSettings.Resolutions.Contains(new ScanResolution(512, 442)));
         }
 
         [Fact]
